@@ -20,7 +20,7 @@ namespace CompiledAvaloniaXaml
         public static ResourceDictionary CreateResourceDictionary7(IServiceProvider serviceProvider)
         {
             var resourcedictionary = new ResourceDictionary();
-            PopulateResourceDictionary7(serviceProvider, resourcedictionary);
+            PopulateResourceDictionary(serviceProvider, resourcedictionary);
             return resourcedictionary;
         }
 
