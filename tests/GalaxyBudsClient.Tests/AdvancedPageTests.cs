@@ -1,8 +1,6 @@
 using System.Linq;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
-using Avalonia.Interactivity;
-using FluentAvalonia.UI.Controls;
 using GalaxyBudsClient.Interface.Controls;
 using GalaxyBudsClient.Interface.Pages;
 using GalaxyBudsClient.Interface.Services;
@@ -24,7 +22,7 @@ namespace GalaxyBudsClient.Tests {
                 item => Assert.True(item.IsEffectivelyVisible && item.IsEffectivelyEnabled));
 
             ((ToggleSwitch)Options[0].Footer!).IsChecked = true;
-            ((ToggleSwitch)Options[4].Footer!).IsChecked = true;
+            TestApp.Click(Options[4]);
             Assert.True(earbuds.Options[Features.SeamlessConnection]);
             Assert.True(earbuds.Options[Features.ExtraClearCallSound]);
             Assert.Equal(2, earbuds.Options.Count);
@@ -51,7 +49,7 @@ namespace GalaxyBudsClient.Tests {
             TestApp.Open(new BudsStub(Models.BudsPro, true));
             var resume = TestApp.Item<SettingsSwitchItem>(0);
             var wanted = !Settings.Data.ResumePlaybackOnSensor;
-            TestApp.ClickFirstItem();
+            TestApp.Click(resume);
             Assert.Equal(wanted, resume.IsChecked);
             Assert.Equal(wanted, Settings.Load().ResumePlaybackOnSensor);
         }
@@ -59,7 +57,7 @@ namespace GalaxyBudsClient.Tests {
         [AvaloniaFact]
         public void ItemsOpenTheirPagesAndTheBreadcrumbLeadsBack() {
             TestApp.Open(new BudsStub(Models.BudsPro, true));
-            Named("FitTest").RaiseEvent(new RoutedEventArgs(FASettingsExpanderItem.ClickEvent));
+            TestApp.Click(Named("FitTest"));
             var page = Assert.IsType<TitledPage>(TestApp.Navigation.Content);
             Assert.Equal("Fit test", ((TextBlock)page.Content!).Text);
             Assert.Equal(new[] { "Advanced", "Fit test" }, NavigationService.Instance.Path.Select(item => item.Title));

@@ -54,13 +54,14 @@ namespace GalaxyBudsClient.Tests {
 
         public static T Item<T>(int index) where T : Control => Page.GetLogicalDescendants().OfType<T>().ElementAt(index);
 
-        // Clicks the page's first item, which never moves; hit tests in the headless scene may lag
-        // behind items that were just shown or hidden.
-        public static void ClickFirstItem() {
-            var point = Item<SettingsSwitchItem>(0).TranslatePoint(new Point(10, 10), _window!)!.Value;
-            _window!.MouseMove(point);
-            _window.MouseDown(point, MouseButton.Left);
-            _window.MouseUp(point, MouseButton.Left);
+        // Presses and releases the left button on the control itself: the headless scene that hit
+        // tests read may lag behind a page that was just shown again.
+        public static void Click(Control control) {
+            var pointer = new Pointer(Pointer.GetNextFreeId(), PointerType.Mouse, true);
+            control.RaiseEvent(new PointerPressedEventArgs(control, pointer, _window!, default, 0,
+                new PointerPointProperties(RawInputModifiers.LeftMouseButton, PointerUpdateKind.LeftButtonPressed), KeyModifiers.None));
+            control.RaiseEvent(new PointerReleasedEventArgs(control, pointer, _window!, default, 0,
+                new PointerPointProperties(RawInputModifiers.None, PointerUpdateKind.LeftButtonReleased), KeyModifiers.None, MouseButton.Left));
             Settle();
         }
     }
