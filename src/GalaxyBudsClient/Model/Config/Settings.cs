@@ -9,7 +9,8 @@ namespace GalaxyBudsClient.Model.Config {
     /// </summary>
     public static class Settings {
         public static readonly string FilePath = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GalaxyBudsClient", "settings.json");
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify),
+            "GalaxyBudsClient", "settings.json");
 
         public static SettingsData Data { get; } = Load();
 
