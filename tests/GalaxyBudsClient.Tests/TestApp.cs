@@ -42,7 +42,7 @@ namespace GalaxyBudsClient.Tests {
             return _window;
         }
 
-        public static void Settle() {
+        private static void Settle() {
             for (var i = 0; i < 3; i++) {
                 AvaloniaHeadlessPlatform.ForceRenderTimerTick();
                 Dispatcher.UIThread.RunJobs();
