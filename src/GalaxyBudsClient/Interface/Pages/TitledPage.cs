@@ -9,10 +9,11 @@ namespace GalaxyBudsClient.Interface.Pages {
     /// </summary>
     public class TitledPage : UserControl {
         public TitledPage(string titleKey) {
+            var app = Application.Current!;
             Content = new TextBlock {
                 Text = TranslateExtension.Translate(titleKey),
-                Theme = (ControlTheme?)Application.Current!.FindResource("BoldTitleTextBlockStyle"),
-                Margin = (Thickness)Application.Current.FindResource("AppPageMargin")!
+                Theme = (ControlTheme?)app.FindResource("BoldTitleTextBlockStyle"),
+                Margin = (Thickness)app.FindResource("AppPageMargin")!
             };
         }
     }
