@@ -75,7 +75,7 @@ namespace CompiledAvaloniaXaml
             Setters =
             {
                 new Setter(TemplatedControl.TemplateProperty, new FuncControlTemplate<SettingsGroup>((_, _) =>
-                    new Border { Classes = { "Card" }, ClipToBounds = true, Child = new ItemsPresenter() }))
+                    new Border { Classes = { "Card" }, Child = new ItemsPresenter() }))
             }
         };
     }

@@ -17,21 +17,21 @@ namespace GalaxyBudsClient.Interface.Services {
     public class NavigationService {
         public static NavigationService Instance { get; } = new();
 
-        private readonly Dictionary<string, (string TitleKey, Func<Control> Create)> _registry = new();
+        private readonly Dictionary<string, (string TitleKey, Func<string, Control> Create)> _registry = new();
         private readonly Dictionary<string, Control> _pages = new();
 
         public ObservableCollection<PathItem> Path { get; } = [];
         public event EventHandler<Control>? Navigated;
 
         private NavigationService() {
-            Register("Advanced", "mainpage_advanced", () => new AdvancedPage());
-            Register("Hotkey", "adv_hotkey", () => new TitledPage("adv_hotkey"));
-            Register("BixbyRemap", "adv_bixby_remap", () => new TitledPage("adv_bixby_remap"));
-            Register("FitTest", "mainpage_fit_test", () => new TitledPage("mainpage_fit_test"));
-            Register("Rename", "rename", () => new TitledPage("rename"));
+            Register("Advanced", "mainpage_advanced", _ => new AdvancedPage());
+            Register("Hotkey", "adv_hotkey", titleKey => new TitledPage(titleKey));
+            Register("BixbyRemap", "adv_bixby_remap", titleKey => new TitledPage(titleKey));
+            Register("FitTest", "mainpage_fit_test", titleKey => new TitledPage(titleKey));
+            Register("Rename", "rename", titleKey => new TitledPage(titleKey));
         }
 
-        private void Register(string key, string titleKey, Func<Control> create) => _registry[key] = (titleKey, create);
+        private void Register(string key, string titleKey, Func<string, Control> create) => _registry[key] = (titleKey, create);
 
         /// <summary>
         /// A key already on the path cuts the path back to it; any other key is added to its end.
@@ -47,7 +47,7 @@ namespace GalaxyBudsClient.Interface.Services {
                 while (Path.Count > index + 1)
                     Path.RemoveAt(Path.Count - 1);
             if (!_pages.TryGetValue(key, out var page))
-                _pages[key] = page = entry.Create();
+                _pages[key] = page = entry.Create(entry.TitleKey);
             Navigated?.Invoke(this, page);
         }
     }
