@@ -17,11 +17,11 @@ namespace CompiledAvaloniaXaml
         /// <summary>
         /// Returns a new dictionary on every call, so callers never share entries.
         /// </summary>
-        public static ResourceDictionary CreateResourceDictionary7(IServiceProvider serviceProvider)
+        public static ResourceDictionary CreateResourceDictionary(IServiceProvider serviceProvider)
         {
-            var resourcedictionary = new ResourceDictionary();
-            PopulateResourceDictionary(serviceProvider, resourcedictionary);
-            return resourcedictionary;
+            var resourceDictionary = new ResourceDictionary();
+            PopulateResourceDictionary(serviceProvider, resourceDictionary);
+            return resourceDictionary;
         }
 
         /// <summary>
@@ -29,9 +29,8 @@ namespace CompiledAvaloniaXaml
         /// repeated key. Deferred entries are built only on first lookup, with that lookup's
         /// provider, so converters and icons cost nothing until a view asks for them.
         /// </summary>
-        public static void PopulateResourceDictionary(IServiceProvider serviceProvider, ResourceDictionary resourcedictionary)
+        public static void PopulateResourceDictionary(IServiceProvider serviceProvider, ResourceDictionary dict)
         {
-            var dict = resourcedictionary;
             dict.AddDeferred("EnumDescriptionConverter", sp => ResourceEntryClosure.Build_1(sp));
             dict.AddDeferred("ModelNameConverter", sp => ResourceEntryClosure.Build_2(sp));
             dict.AddDeferred("ColorUintConverter", sp => ResourceEntryClosure.Build_3(sp));
@@ -61,13 +60,6 @@ namespace CompiledAvaloniaXaml
             dict.AddDeferred("RightBeanConnected", sp => ResourceEntryClosure.Build_19(sp));
             dict.AddDeferred("LeftProConnected", sp => ResourceEntryClosure.Build_20(sp));
             dict.AddDeferred("RightProConnected", sp => ResourceEntryClosure.Build_21(sp));
-        }
-
-        public static ResourceDictionary CreateAndPopulateResources(IServiceProvider serviceProvider)
-        {
-            var resourcedictionary = new ResourceDictionary();
-            PopulateResourceDictionary(serviceProvider, resourcedictionary);
-            return resourcedictionary;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace GalaxyBudsClient {
             // The theme goes first: the app styles resolve ControlCornerRadius from it when built.
             Styles.Add(new FluentAvaloniaTheme());
             var context = new XamlContext(this);
-            Resources = ResourceDictionaryFactory.CreateAndPopulateResources(context);
+            Resources = ResourceDictionaryFactory.CreateResourceDictionary(context);
             Resources.MergedDictionaries.Add(new ResourceInclude((Uri?)null) { Source = new Uri("avares://GalaxyBudsClient/i18n/en.axaml") });
             Styles.Add(ResourceDictionaryFactory.CreateAppStyles(context));
             Styles.Add(OperatingSystem.IsMacOS()

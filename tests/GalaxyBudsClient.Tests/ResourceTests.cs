@@ -31,7 +31,7 @@ namespace GalaxyBudsClient.Tests {
 
         [AvaloniaFact]
         public void EveryResourceResolvesAndConvertersConvert() {
-            foreach (var key in ResourceDictionaryFactory.CreateAndPopulateResources(new XamlContext(Application.Current!)).Keys)
+            foreach (var key in ResourceDictionaryFactory.CreateResourceDictionary(new XamlContext(Application.Current!)).Keys)
                 Assert.NotNull(Application.Current!.FindResource(key));
 
             Assert.Equal("Described", Convert("EnumDescriptionConverter", Sample.Described));
@@ -54,10 +54,10 @@ namespace GalaxyBudsClient.Tests {
         }
 
         [AvaloniaFact]
-        public void CreateResourceDictionary7GivesANewFilledDictionaryEachCall() {
+        public void CreateResourceDictionaryGivesANewFilledDictionaryEachCall() {
             var context = new XamlContext(Application.Current!);
-            var first = ResourceDictionaryFactory.CreateResourceDictionary7(context);
-            var second = ResourceDictionaryFactory.CreateResourceDictionary7(context);
+            var first = ResourceDictionaryFactory.CreateResourceDictionary(context);
+            var second = ResourceDictionaryFactory.CreateResourceDictionary(context);
             Assert.NotSame(first, second);
             Assert.Equal(first.Keys, second.Keys);
             Assert.Equal(new Thickness(20, 0, 20, 20), second["AppPageMargin"]);
