@@ -78,7 +78,7 @@ namespace CompiledAvaloniaXaml
                 Property = TemplatedControl.TemplateProperty,
                 Value = new ControlTemplate
                 {
-                    Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>((nint)(delegate*<IServiceProvider, object>)&ControlTemplateClosure.Build_1, serviceProvider)
+                    Content = XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<Control>((nint)(delegate*<IServiceProvider, object>)&ControlTemplateClosure.Build, serviceProvider)
                 }
             });
             styles.Add(itemPresenterStyle);
@@ -116,7 +116,7 @@ namespace CompiledAvaloniaXaml
         {
             var resources = new ResourceDictionary();
             resources.Add("SettingsExpanderPadding", new Thickness(16, 16, 16, 16));
-            resources.AddDeferred(typeof(SettingsGroup), XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<object>((nint)(delegate*<IServiceProvider, object>)&SettingsGroupResourceClosure.Build_1, serviceProvider));
+            resources.AddDeferred(typeof(SettingsGroup), XamlIlRuntimeHelpers.DeferredTransformationFactoryV3<object>((nint)(delegate*<IServiceProvider, object>)&SettingsGroupResourceClosure.Build, serviceProvider));
             // This replaces any resources already set on styles.
             styles.Resources = resources;
 

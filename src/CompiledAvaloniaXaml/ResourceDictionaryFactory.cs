@@ -31,14 +31,14 @@ namespace CompiledAvaloniaXaml
         /// </summary>
         public static void PopulateResourceDictionary(IServiceProvider serviceProvider, ResourceDictionary dict)
         {
-            dict.AddDeferred("EnumDescriptionConverter", sp => ResourceEntryClosure.Build_1(sp));
-            dict.AddDeferred("ModelNameConverter", sp => ResourceEntryClosure.Build_2(sp));
-            dict.AddDeferred("ColorUintConverter", sp => ResourceEntryClosure.Build_3(sp));
-            dict.AddDeferred("EqPresetConverter", sp => ResourceEntryClosure.Build_4(sp));
-            dict.AddDeferred("StereoBalanceConverter", sp => ResourceEntryClosure.Build_5(sp));
-            dict.AddDeferred("AmbientCustomStrengthConverter", sp => ResourceEntryClosure.Build_6(sp));
-            dict.AddDeferred("AmbientStrengthConverter", sp => ResourceEntryClosure.Build_7(sp));
-            dict.AddDeferred("AmbientToneConverter", sp => ResourceEntryClosure.Build_8(sp));
+            dict.AddDeferred("EnumDescriptionConverter", ResourceEntryClosure.BuildEnumDescriptionConverter);
+            dict.AddDeferred("ModelNameConverter", ResourceEntryClosure.BuildModelNameConverter);
+            dict.AddDeferred("ColorUintConverter", ResourceEntryClosure.BuildColorUintConverter);
+            dict.AddDeferred("EqPresetConverter", ResourceEntryClosure.BuildEqPresetConverter);
+            dict.AddDeferred("StereoBalanceConverter", ResourceEntryClosure.BuildStereoBalanceConverter);
+            dict.AddDeferred("AmbientCustomStrengthConverter", ResourceEntryClosure.BuildAmbientCustomStrengthConverter);
+            dict.AddDeferred("AmbientStrengthConverter", ResourceEntryClosure.BuildAmbientStrengthConverter);
+            dict.AddDeferred("AmbientToneConverter", ResourceEntryClosure.BuildAmbientToneConverter);
             dict.Add("TranslatorCreditsString", "@linguist01; @linguist02; @linguist03; Sample Person; @linguist05; @linguist06; @linguist07; @linguist08; @linguist09; @linguist10; @linguist11; @linguist12; @linguist13; @linguist14; @linguist15; @linguist16; @linguist17; @linguist18; @linguist19; @linguist20; @linguist21; @linguist22; @linguist23; @linguist24");
             dict.Add("ContributorCreditsString", "@coder01; @coder02; @linguist02; @coder03; @coder04");
             // Left, top, right, bottom: 20 on the sides and bottom, none on top.
@@ -47,19 +47,19 @@ namespace CompiledAvaloniaXaml
             dict.Add("BreadcrumbBarItemFontWeight", FontWeight.Bold);
             dict.Add("BreadcrumbBarItemThemeFontSize", 24.00);
             dict.Add("BreadcrumbBarChevronFontSize", 16.00);
-            dict.AddDeferred("BoldTitleTextBlockStyle", sp => ResourceEntryClosure.Build_9(sp));
-            dict.AddDeferred("IconPlaceholder", sp => ResourceEntryClosure.Build_10(sp));
-            dict.AddDeferred("InstallIcon", sp => ResourceEntryClosure.Build_11(sp));
-            dict.AddDeferred("OpenIcon", sp => ResourceEntryClosure.Build_12(sp));
-            dict.AddDeferred("ReloadIcon", sp => ResourceEntryClosure.Build_13(sp));
-            dict.AddDeferred("NewIcon", sp => ResourceEntryClosure.Build_14(sp));
-            dict.AddDeferred("EditIcon", sp => ResourceEntryClosure.Build_15(sp));
-            dict.AddDeferred("LinkMultipleIcon", sp => ResourceEntryClosure.Build_16(sp));
-            dict.AddDeferred("CheckmarkSquareIcon", sp => ResourceEntryClosure.Build_17(sp));
-            dict.AddDeferred("LeftBeanConnected", sp => ResourceEntryClosure.Build_18(sp));
-            dict.AddDeferred("RightBeanConnected", sp => ResourceEntryClosure.Build_19(sp));
-            dict.AddDeferred("LeftProConnected", sp => ResourceEntryClosure.Build_20(sp));
-            dict.AddDeferred("RightProConnected", sp => ResourceEntryClosure.Build_21(sp));
+            dict.AddDeferred("BoldTitleTextBlockStyle", ResourceEntryClosure.BuildBoldTitleTextBlockStyle);
+            dict.AddDeferred("IconPlaceholder", ResourceEntryClosure.BuildIconPlaceholder);
+            dict.AddDeferred("InstallIcon", ResourceEntryClosure.BuildInstallIcon);
+            dict.AddDeferred("OpenIcon", ResourceEntryClosure.BuildOpenIcon);
+            dict.AddDeferred("ReloadIcon", ResourceEntryClosure.BuildReloadIcon);
+            dict.AddDeferred("NewIcon", ResourceEntryClosure.BuildNewIcon);
+            dict.AddDeferred("EditIcon", ResourceEntryClosure.BuildEditIcon);
+            dict.AddDeferred("LinkMultipleIcon", ResourceEntryClosure.BuildLinkMultipleIcon);
+            dict.AddDeferred("CheckmarkSquareIcon", ResourceEntryClosure.BuildCheckmarkSquareIcon);
+            dict.AddDeferred("LeftBeanConnected", ResourceEntryClosure.BuildLeftBeanConnected);
+            dict.AddDeferred("RightBeanConnected", ResourceEntryClosure.BuildRightBeanConnected);
+            dict.AddDeferred("LeftProConnected", ResourceEntryClosure.BuildLeftProConnected);
+            dict.AddDeferred("RightProConnected", ResourceEntryClosure.BuildRightProConnected);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace CompiledAvaloniaXaml
 
             var groupBoxStyle = new Style(x => x.OfType<HeaderedContentControl>().Class("GroupBox"));
             groupBoxStyle.Setters.Add(new Setter(TemplatedControl.TemplateProperty,
-                new FuncControlTemplate((_, _) => (Control)GroupBoxTemplateClosure.Build_1(serviceProvider))));
+                new FuncControlTemplate((_, _) => (Control)GroupBoxTemplateClosure.Build(serviceProvider))));
             styles.Add(groupBoxStyle);
         }
 

@@ -17,35 +17,35 @@ namespace CompiledAvaloniaXaml
     /// </summary>
     public static class ResourceEntryClosure
     {
-        public static object Build_1(IServiceProvider? serviceProvider) => new EnumDescriptionConverter();
-        public static object Build_2(IServiceProvider? serviceProvider) => new ModelNameConverter();
-        public static object Build_3(IServiceProvider? serviceProvider) => new ColorUintConverter();
-        public static object Build_4(IServiceProvider? serviceProvider) => new EqPresetConverter();
-        public static object Build_5(IServiceProvider? serviceProvider) => new StereoBalanceConverter();
-        public static object Build_6(IServiceProvider? serviceProvider) => new AmbientCustomStrengthConverter();
-        public static object Build_7(IServiceProvider? serviceProvider) => new AmbientStrengthConverter();
-        public static object Build_8(IServiceProvider? serviceProvider) => new AmbientToneConverter();
+        public static object BuildEnumDescriptionConverter(IServiceProvider? serviceProvider) => new EnumDescriptionConverter();
+        public static object BuildModelNameConverter(IServiceProvider? serviceProvider) => new ModelNameConverter();
+        public static object BuildColorUintConverter(IServiceProvider? serviceProvider) => new ColorUintConverter();
+        public static object BuildEqPresetConverter(IServiceProvider? serviceProvider) => new EqPresetConverter();
+        public static object BuildStereoBalanceConverter(IServiceProvider? serviceProvider) => new StereoBalanceConverter();
+        public static object BuildAmbientCustomStrengthConverter(IServiceProvider? serviceProvider) => new AmbientCustomStrengthConverter();
+        public static object BuildAmbientStrengthConverter(IServiceProvider? serviceProvider) => new AmbientStrengthConverter();
+        public static object BuildAmbientToneConverter(IServiceProvider? serviceProvider) => new AmbientToneConverter();
 
-        public static object Build_9(IServiceProvider? serviceProvider) => new ControlTheme(typeof(TextBlock))
+        public static object BuildBoldTitleTextBlockStyle(IServiceProvider? serviceProvider) => new ControlTheme(typeof(TextBlock))
         {
             BasedOn = (ControlTheme?)Application.Current!.FindResource("TitleTextBlockStyle"),
             Setters = { new Setter(TextBlock.FontWeightProperty, FontWeight.Bold) }
         };
 
-        public static object Build_10(IServiceProvider? serviceProvider) => new FAPathIconSource();
-        public static object Build_11(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.ArrowDownload };
-        public static object Build_12(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.Open };
-        public static object Build_13(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.ArrowClockwise };
-        public static object Build_14(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.New };
-        public static object Build_15(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.Edit };
-        public static object Build_16(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.LinkMultiple };
-        public static object Build_17(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.CheckmarkSquare };
+        public static object BuildIconPlaceholder(IServiceProvider? serviceProvider) => new FAPathIconSource();
+        public static object BuildInstallIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.ArrowDownload };
+        public static object BuildOpenIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.Open };
+        public static object BuildReloadIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.ArrowClockwise };
+        public static object BuildNewIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.New };
+        public static object BuildEditIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.Edit };
+        public static object BuildLinkMultipleIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.LinkMultiple };
+        public static object BuildCheckmarkSquareIcon(IServiceProvider? serviceProvider) => new SymbolIconSource { Symbol = Symbol.CheckmarkSquare };
 
         // The earbud art is missing: each asset is a small blank placeholder.
-        public static object Build_18(IServiceProvider? serviceProvider) => LoadAsset("LeftBeanConnected");
-        public static object Build_19(IServiceProvider? serviceProvider) => LoadAsset("RightBeanConnected");
-        public static object Build_20(IServiceProvider? serviceProvider) => LoadAsset("LeftProConnected");
-        public static object Build_21(IServiceProvider? serviceProvider) => LoadAsset("RightProConnected");
+        public static object BuildLeftBeanConnected(IServiceProvider? serviceProvider) => LoadAsset("LeftBeanConnected");
+        public static object BuildRightBeanConnected(IServiceProvider? serviceProvider) => LoadAsset("RightBeanConnected");
+        public static object BuildLeftProConnected(IServiceProvider? serviceProvider) => LoadAsset("LeftProConnected");
+        public static object BuildRightProConnected(IServiceProvider? serviceProvider) => LoadAsset("RightProConnected");
 
         private static Bitmap LoadAsset(string name) =>
             new(AssetLoader.Open(new Uri($"avares://GalaxyBudsClient/Assets/{name}.png")));

@@ -18,7 +18,7 @@ namespace CompiledAvaloniaXaml
     /// </summary>
     public static class ControlTemplateClosure
     {
-        public static object Build_1(IServiceProvider serviceProvider)
+        public static object Build(IServiceProvider serviceProvider)
         {
             var nameScope = (INameScope)serviceProvider.GetService(typeof(INameScope))!;
             var icon = new ContentPresenter
@@ -70,7 +70,7 @@ namespace CompiledAvaloniaXaml
     /// </summary>
     public static class SettingsGroupResourceClosure
     {
-        public static object Build_1(IServiceProvider serviceProvider) => new ControlTheme(typeof(SettingsGroup))
+        public static object Build(IServiceProvider serviceProvider) => new ControlTheme(typeof(SettingsGroup))
         {
             Setters =
             {
@@ -85,7 +85,7 @@ namespace CompiledAvaloniaXaml
     /// </summary>
     public static class GroupBoxTemplateClosure
     {
-        public static object Build_1(IServiceProvider serviceProvider) => new StackPanel
+        public static object Build(IServiceProvider serviceProvider) => new StackPanel
         {
             Spacing = 8,
             Children =
